@@ -13,7 +13,8 @@ public class Mainmenu : MonoBehaviour
 
 	public void OnPlay()
 	{
-		SceneManager.LoadScene("LevelsMenu");
+		loadingz.SetActive (true);
+		StartCoroutine ("lvlmenu");
 	}
 
 
@@ -42,13 +43,13 @@ public class Mainmenu : MonoBehaviour
 
 
 	/// <summary>
-	/// Unpauses time but leaves AudioListener.volume as it is. Only pressing Escape again sets it
-	/// back to 1.
+	/// Closes the quit panel and unpauses time and sound, as Escape does.
 	/// </summary>
 	public void onno()
 	{
 		quitpanel.SetActive (false);
 		Time.timeScale=1;
+		AudioListener.volume=1;
 
 	}
 	public void onrateus()

@@ -48,6 +48,26 @@ public class Jobs
 	}
 
 	[Fact]
+	public void PlayShowsLoadingThenLevelsMenu()
+	{
+		Program.Run("click OnPlay");
+		Assert.Equal(new[] { false, true }, Shown());
+		Program.Run("frames 29");
+		Assert.Equal(1, Engine.scene);
+		Program.Run("frames 1");
+		Assert.Equal(2, Engine.scene);
+	}
+
+	[Fact]
+	public void NoClosesQuitPanelWithTimeAndSound()
+	{
+		Program.Run("key Escape");
+		Program.Run("click onno");
+		Assert.Equal(new[] { false, false }, Shown());
+		Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
+	}
+
+	[Fact]
 	public void YesQuits()
 	{
 		Program.Run("click onyes");
