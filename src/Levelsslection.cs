@@ -39,13 +39,12 @@ public class Levelsslection : MonoBehaviour
 
 	
 	
-		// Every pass hides the same element, index Unlocked-1. With Unlocked = 5 it hides
-		// LockedeBtn[4] six times. The per-level checks below hide indices 0 through Unlocked-1.
+		// Hides the locks of indices 0 through Unlocked-1, as the per-level checks below do.
 		if(PlayerPrefs.GetInt ("Unlocked", 0) >= 1 )
 		{
-			for (int i =0 ; i <=PlayerPrefs.GetInt ("Unlocked", 0) ; i++) {
+			for (int i =0 ; i <PlayerPrefs.GetInt ("Unlocked", 0) ; i++) {
 
-			LockedeBtn[(PlayerPrefs.GetInt ("Unlocked"))-1 ].SetActive (false);
+			LockedeBtn[i].SetActive (false);
 		
 
 				
@@ -329,9 +328,6 @@ IEnumerator levelcallingz()
 			{
 				StartCoroutine("completeads");
 			}
-			// Only level 19 starts "adscalling". It is started by name, so the name must match a
-			// coroutine on this component at run time.
-			StartCoroutine("adscalling");
 			
 
 		} else if (btnname == "20") {
@@ -374,13 +370,13 @@ IEnumerator completeads()
 		// Update is called once per frame
 		void  Update () {
 
-	// Runs the same hide as in Start every frame, so index Unlocked-1 is hidden again if
-	// "Unlocked" changes while this screen is open.
+	// Runs the same hide as in Start every frame, so the locks of indices 0 through Unlocked-1
+	// are hidden if "Unlocked" rises while this screen is open.
 	if(PlayerPrefs.GetInt ("Unlocked", 0) >= 1 )
 	{
-		for (int i =0 ; i <=PlayerPrefs.GetInt ("Unlocked", 0) ; i++) {
+		for (int i =0 ; i <PlayerPrefs.GetInt ("Unlocked", 0) ; i++) {
 			
-		LockedeBtn[(PlayerPrefs.GetInt ("Unlocked"))-1 ].SetActive (false);
+		LockedeBtn[i].SetActive (false);
 		
 		
 		}

@@ -100,6 +100,15 @@ public class Jobs
 	}
 
 	[Fact]
+	public void RaisingUnlockedHidesNewLocksNextFrame()
+	{
+		PlayerPrefs.SetInt("Unlocked", 2);
+		OpenLevels();
+		Program.Run("pref Unlocked 5");
+		Assert.Equal(Enumerable.Repeat(false, 6).Concat(Enumerable.Repeat(true, 14)), Shown());
+	}
+
+	[Fact]
 	public void InstanceIsOpenLevelScreen()
 	{
 		Engine.Load(2);
@@ -113,6 +122,7 @@ public class Jobs
 		Program.Run("click ButtonClick 19");
 		Assert.Equal(19, Levelsslection.LevelSelected);
 		Assert.True(Program.panels[0].activeSelf);
+		Assert.DoesNotContain("couldn't be started", log.ToString());
 		Program.Run("frames 14");
 		Assert.DoesNotContain("interstitial", log.ToString());
 		Program.Run("frames 1");
