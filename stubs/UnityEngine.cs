@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public class SerializeField : Attribute { }
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public class GameObject
 	{
